@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using SyveLia.Core.Layer.Collections;
 using SyveLia.Core.Layer.Objects;
 using SyveLia.Data.Layer;
@@ -11,7 +10,7 @@ namespace SyveLia.Tests
     {
         static Blog Find(BlogCollection blogs, string blogName)
         {
-            return blogs == null ? null : blogs.Cast<Blog>().SingleOrDefault(b => b.BlogName == blogName);
+            return TestData.Find<Blog>(blogs, b => b.BlogName == blogName);
         }
 
         static int InsertBlog(string blogName)

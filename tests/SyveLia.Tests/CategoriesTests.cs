@@ -10,7 +10,7 @@ namespace SyveLia.Tests
     {
         static Category Find(CategoryCollection categories, int categoryID)
         {
-            return categories == null ? null : categories.Cast<Category>().SingleOrDefault(c => c.CategoryID == categoryID);
+            return TestData.Find<Category>(categories, c => c.CategoryID == categoryID);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Linq;
 using SyveLia.Core.Layer.Objects;
 using SyveLia.Data.Layer;
@@ -17,6 +18,14 @@ namespace SyveLia.Tests
         public static string Unique(string prefix)
         {
             return prefix + "-" + Guid.NewGuid().ToString("N");
+        }
+
+        /// <summary>
+        /// The one item that matches, or null when the list is null (no rows) or holds no match.
+        /// </summary>
+        public static T Find<T>(IEnumerable list, Func<T, bool> match) where T : class
+        {
+            return list == null ? null : list.Cast<T>().SingleOrDefault(match);
         }
 
         public static int InsertCategory(string categoryName, int parentCategoryID)
