@@ -54,11 +54,10 @@ namespace SyveLia.Core.Layer.Tools
                 DescriptionVAL = Utility.RemoveHtml(Description).Replace("\n", ",").Replace("<br/>", ",").Replace("\r", ",");
             }
 
-            // The Keywords parameter is never read; both meta tags get the description text.
             // Page.Header must not be null, which needs a runat="server" head element.
             HtmlMeta meta = new HtmlMeta();
             meta.Attributes.Add("name", "keywords");
-            meta.Attributes.Add("content", DescriptionVAL);
+            meta.Attributes.Add("content", Keywords);
             Page.Header.Controls.Add(meta);
             // A new HtmlMeta is required here because a control can sit in the header only once.
             meta = new HtmlMeta();
