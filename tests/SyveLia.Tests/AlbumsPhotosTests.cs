@@ -1,4 +1,5 @@
 using System.Linq;
+using SyveLia.Core.Layer.Collections;
 using SyveLia.Core.Layer.Objects;
 using SyveLia.Data.Layer;
 using Xunit;
@@ -26,9 +27,10 @@ namespace SyveLia.Tests
             int shownID = InsertPhoto(albumID, "shown"), hiddenID = InsertPhoto(albumID, "hidden");
             Assert.Equal(1, new Photos().AdminUpdatePhotoStatus(hiddenID, 0));
 
-            Album album = TestData.Find<Album>(new Albums().GetAlbums(), a => a.AlbumID == albumID);
+            AlbumCollection albums = new Albums().GetAlbums();
+            Album album = TestData.Find<Album>(albums, a => a.AlbumID == albumID);
             Assert.Equal(new object[] { albumName, albumName + ".jpg", (byte)1 }, new object[] { album.AlbumName, album.Picture, album.Status });
-            Assert.Null(TestData.Find<Album>(new Albums().GetAlbums(), a => a.AlbumID == hiddenAlbumID));
+            Assert.Null(TestData.Find<Album>(albums, a => a.AlbumID == hiddenAlbumID));
 
             Photo photo = new Photos().WebGetPhotos(albumID).Cast<Photo>().Single();
             Assert.Equal(new object[] { shownID, albumID, albumName, "shown", "about shown" },

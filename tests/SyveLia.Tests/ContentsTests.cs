@@ -113,9 +113,9 @@ namespace SyveLia.Tests
             Assert.Equal(categoryName, listed.Category.CategoryName);
             Assert.Equal(1, listed.Status);
             Assert.True(Math.Abs((DateTime.Now - listed.InsertionDate).TotalMinutes) < 5);
-            Assert.Equal("summary of " + title, new Contents().AdminGetContentDetails(id).Summary);
 
             Content changed = new Contents().AdminGetContentDetails(id);
+            Assert.Equal("summary of " + title, changed.Summary);
             changed.Title = title + "-changed";
             changed.Summary = "new summary";
             changed.Contents = "new body";

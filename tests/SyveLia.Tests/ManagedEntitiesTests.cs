@@ -1,4 +1,5 @@
 using System;
+using SyveLia.Core.Layer.Collections;
 using SyveLia.Core.Layer.Objects;
 using SyveLia.Data.Layer;
 using Xunit;
@@ -36,8 +37,9 @@ namespace SyveLia.Tests
             string name = TestData.Unique("project");
             Assert.Equal(1, new Projects().AdminInsertProject(new Project { ProjectName = name, Description = "about", Picture = "p.jpg", Link = "http://p" }));
             Assert.Equal(1, new Projects().AdminInsertProject(new Project { ProjectName = name + "-hidden", Link = "http://h" }));
-            int id = TestData.Find<Project>(new Projects().AdminGetProjects(), p => p.ProjectName == name).ProjectID;
-            int hiddenID = TestData.Find<Project>(new Projects().AdminGetProjects(), p => p.ProjectName == name + "-hidden").ProjectID;
+            ProjectCollection projects = new Projects().AdminGetProjects();
+            int id = TestData.Find<Project>(projects, p => p.ProjectName == name).ProjectID;
+            int hiddenID = TestData.Find<Project>(projects, p => p.ProjectName == name + "-hidden").ProjectID;
             Assert.Equal(1, new Projects().AdminUpdateProjectStatus(hiddenID, 0));
 
             Project shown = TestData.Find<Project>(new Projects().GetProjects(), p => p.ProjectName.StartsWith(name));
@@ -62,8 +64,9 @@ namespace SyveLia.Tests
             string name = TestData.Unique("source");
             Assert.Equal(1, new Sources().AdminInsertSource(new Source { SourceName = name, Link = "http://s" }));
             Assert.Equal(1, new Sources().AdminInsertSource(new Source { SourceName = name + "-hidden", Link = "http://h" }));
-            Source listed = TestData.Find<Source>(new Sources().AdminGetSources(), s => s.SourceName == name);
-            int hiddenID = TestData.Find<Source>(new Sources().AdminGetSources(), s => s.SourceName == name + "-hidden").SourceID;
+            SourceCollection sources = new Sources().AdminGetSources();
+            Source listed = TestData.Find<Source>(sources, s => s.SourceName == name);
+            int hiddenID = TestData.Find<Source>(sources, s => s.SourceName == name + "-hidden").SourceID;
             Assert.Equal(1, new Sources().AdminUpdateSourceStatus(hiddenID, 0));
 
             Source shown = TestData.Find<Source>(new Sources().WebGetSources(), s => s.SourceName.StartsWith(name));
