@@ -19,8 +19,7 @@ namespace SyveLia.Data.Layer
         int result;
 
         /// <summary>
-        /// Reads WebGetAlbums and fills Status as well; with zero rows the field keeps the earlier
-        /// collection, and any failure returns null.
+        /// Reads WebGetAlbums and fills Status as well; zero rows or any failure returns null.
         /// </summary>
         public AlbumCollection GetAlbums(){
             {
@@ -30,6 +29,7 @@ namespace SyveLia.Data.Layer
                                                   CommandType.StoredProcedure,
                                                   "WebGetAlbums").Tables[0];
 
+                    albumCollection = null;
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         albumCollection = new AlbumCollection();

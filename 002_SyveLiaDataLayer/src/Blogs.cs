@@ -31,6 +31,7 @@ namespace SyveLia.Data.Layer
                                                   CommandType.StoredProcedure,
                                                   "WebGetBlogs").Tables[0];
 
+                    blogCollection = null;
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         blogCollection = new BlogCollection();
@@ -91,8 +92,7 @@ namespace SyveLia.Data.Layer
         }
 
         /// <summary>
-        /// Only the first row is read and Status is left unset; a missing blog returns the blog
-        /// field from an earlier call.
+        /// Only the first row is read and Status is left unset; a missing blog returns null.
         /// </summary>
         public Blog AdminGetBlogDetails(int BlogID)
         {
@@ -107,6 +107,7 @@ namespace SyveLia.Data.Layer
                                               "AdminGetBlogDetails",
                                               parameters).Tables[0];
 
+                blog = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     blog = new Blog();

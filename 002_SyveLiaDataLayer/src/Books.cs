@@ -70,6 +70,7 @@ namespace SyveLia.Data.Layer
                 };
 
                 this.dt = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetBookDetails", sqlParams).Tables[0];
+                this.book = null;
                 if (this.dt != null && this.dt.Rows.Count > 0)
                 {
                     this.book = new Book();

@@ -9,7 +9,7 @@ namespace SyveLia.Data.Layer
 {
     /// <summary>
     /// Each call keeps its table, result and built objects in instance fields, so one instance
-    /// should serve one caller at a time, and a later call reads fields an earlier call filled.
+    /// should serve one caller at a time.
     /// </summary>
     public class Categories : IDisposable
     {
@@ -21,7 +21,7 @@ namespace SyveLia.Data.Layer
 
         /// <summary>
         /// Returns the child categories of ParentCategoryID with only CategoryID and CategoryName
-        /// filled, or null if the query fails.
+        /// filled, or null if there are none or the query fails.
         /// </summary>
         public CategoryCollection WebGetContentCategories(int ParentCategoryID)
         {
@@ -38,8 +38,8 @@ namespace SyveLia.Data.Layer
                                               "WebGetContentCategories",
                                               parameters).Tables[0];
 
-                // With zero rows the field is not reset, so this call returns whatever collection
-                // the last successful call on this instance built, or null on a fresh instance.
+                // With zero rows the field stays null, so this call returns null.
+                categoryCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     categoryCollection = new CategoryCollection();
@@ -75,6 +75,7 @@ namespace SyveLia.Data.Layer
                                               CommandType.StoredProcedure,
                                               "AdminGetCategories").Tables[0];
 
+                categoryCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     categoryCollection = new CategoryCollection();
@@ -118,8 +119,8 @@ namespace SyveLia.Data.Layer
                                               "AdminGetCategoryDetails",
                                               parameters).Tables[0];
 
-                // If no row matches, the category field from an earlier call on this instance is
-                // returned unchanged.
+                // If no row matches, null is returned.
+                category = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     category = new Category();

@@ -85,6 +85,7 @@ namespace SyveLia.Data.Layer
                                         };
 
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetComments", sqlparam).Tables[0];
+                commentCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     commentCollection = new CommentCollection();
@@ -129,6 +130,7 @@ namespace SyveLia.Data.Layer
                                         };
 
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetComments", sqlparam).Tables[0];
+                commentCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     commentCollection = new CommentCollection();
@@ -159,7 +161,7 @@ namespace SyveLia.Data.Layer
 
         /// <summary>
         /// Returns only identity and author fields: Status, InsertionDate and Title are not read.
-        /// With no matching row, the comment from an earlier call on this instance is returned.
+        /// With no matching row, null is returned.
         /// </summary>
         public Comment AdminGetCommentDetails(int CommentID)
         {
@@ -170,6 +172,7 @@ namespace SyveLia.Data.Layer
                                         };
 
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetCommentDetails", sqlparam).Tables[0];
+                comment = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     comment = new Comment();

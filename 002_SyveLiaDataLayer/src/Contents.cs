@@ -43,8 +43,9 @@ namespace SyveLia.Data.Layer
                 // The procedure is expected to return two result sets: the rows for the requested
                 // page first, then a single cell with the total row count.
                 ds = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetContents", parameterArray);
-                // With no rows the collection is not rebuilt and TotalCount keeps the value the
+                // With no rows the collection stays null and TotalCount keeps the value the
                 // caller passed in.
+                contentCollection = null;
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     contentCollection = new ContentCollection();
@@ -70,8 +71,7 @@ namespace SyveLia.Data.Layer
             }
             catch (Exception)
             {
-                // Callers must treat null as a failure. When there are no rows, the collection
-                // assigned by an earlier call on this instance is returned instead.
+                // Callers must treat null as a failure, or as no rows.
                 contentCollection = null;
             }
             return contentCollection;
@@ -95,6 +95,7 @@ namespace SyveLia.Data.Layer
                     new SqlParameter("@CategoryID",CategoryID)
                 };
                 ds = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetContentsOfCategory", parameterArray);
+                contentCollection = null;
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     contentCollection = new ContentCollection();
@@ -145,6 +146,7 @@ namespace SyveLia.Data.Layer
                 // Month and Year are passed through as given, so any range check happens in the
                 // procedure.
                 ds = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetContentsOfArchive", parameterArray);
+                contentCollection = null;
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     contentCollection = new ContentCollection();
@@ -188,6 +190,7 @@ namespace SyveLia.Data.Layer
                     new SqlParameter("@CategoryID",CategoryID)
                 };
                 ds = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetArticles", parameterArray);
+                contentCollection = null;
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     contentCollection = new ContentCollection();
@@ -234,6 +237,7 @@ namespace SyveLia.Data.Layer
                     new SqlParameter("@Keyword",Keyword)
                 };
                 ds = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebSearchContent", parameterArray);
+                contentCollection = null;
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     contentCollection = new ContentCollection();
@@ -272,6 +276,7 @@ namespace SyveLia.Data.Layer
             try
             {
                 ds = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetRssContents");
+                contentCollection = null;
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     contentCollection = new ContentCollection();
@@ -312,6 +317,7 @@ namespace SyveLia.Data.Layer
                     new SqlParameter("@ParentCategoryID",ParentCategoryID)
                 };
                 ds = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetAllContents", parameterArray);
+                contentCollection = null;
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     contentCollection = new ContentCollection();
@@ -349,8 +355,8 @@ namespace SyveLia.Data.Layer
                 };
 
                 ds = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetContentDetail", parameterArray);
-                // When no row comes back, the method does not create a new Content. It returns
-                // whatever the shared field held from an earlier call.
+                // When no row comes back, the method returns null.
+                content = null;
                 if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     content = new Content();
@@ -365,7 +371,7 @@ namespace SyveLia.Data.Layer
             }
             catch (Exception)
             {
-                // Null means the read or a conversion failed.
+                // Null means no row, or the read or a conversion failed.
                 content = null;
             }
             return content;
@@ -440,6 +446,7 @@ namespace SyveLia.Data.Layer
                 // Tables[0] is read straight away. If the call returns no table, the null check
                 // below is never reached and the catch returns null.
                 dt = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetContents", parameterArray).Tables[0];
+                contentCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     contentCollection = new ContentCollection();
@@ -483,6 +490,7 @@ namespace SyveLia.Data.Layer
                 };
                 // A missing table throws and is caught, so the method returns null.
                 dt = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetContentDetails", parameterArray).Tables[0];
+                content = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     content = new Content();

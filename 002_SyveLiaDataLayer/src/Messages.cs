@@ -36,6 +36,7 @@ namespace SyveLia.Data.Layer
                 // The procedure is called without parameters, so every filtering rule lives in
                 // AdminGetMessages itself.
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetMessages").Tables[0];
+                messageCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     messageCollection = new MessageCollection();
@@ -62,8 +63,7 @@ namespace SyveLia.Data.Layer
         }
 
         /// <summary>
-        /// Uses only the first returned row. With no match, this returns the message left in the
-        /// field by an earlier call on this instance, or null on a fresh one.
+        /// Uses only the first returned row. With no match, this returns null.
         /// </summary>
         public Message AdminGetMessageDetails(int MessageID)
         {
@@ -74,6 +74,7 @@ namespace SyveLia.Data.Layer
                                         };
 
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetMessageDetails", sqlparam).Tables[0];
+                message = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     message = new Message();

@@ -37,9 +37,9 @@ namespace SyveLia.Data.Layer
                 // Tables[0] is the first result set of the procedure. If the procedure returns no
                 // result set, this throws, and the catch turns it into null.
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetPhotosOfAlbum", sqlparam).Tables[0];
-                // When no rows come back, the collection is not built here. The method then
-                // returns whatever photoCollection already holds, which is null on a fresh
-                // instance.
+                // When no rows come back, the collection is not built here and the method
+                // returns null.
+                photoCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     photoCollection = new PhotoCollection();
@@ -90,6 +90,7 @@ namespace SyveLia.Data.Layer
                                         };
 
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetPhotosOfAlbum", sqlparam).Tables[0];
+                photoCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     photoCollection = new PhotoCollection();
@@ -122,6 +123,7 @@ namespace SyveLia.Data.Layer
             {
                 // This overload sends no parameters, so the procedure must not require @AlbumID.
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetPhotos").Tables[0];
+                photoCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     photoCollection = new PhotoCollection();
@@ -156,8 +158,8 @@ namespace SyveLia.Data.Layer
                                         };
 
                 dt = SqlHelper.ExecuteDataset(SyveLia.Data.Layer.ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetPhotoDetails", sqlparam).Tables[0];
-                // When no row matches, the result is the photo left in the field by an earlier
-                // call on this instance, or null on a fresh one.
+                // When no row matches, the result is null.
+                photo = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     photo = new Photo();

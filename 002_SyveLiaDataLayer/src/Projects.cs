@@ -19,8 +19,7 @@ namespace SyveLia.Data.Layer
         int result;
 
         /// <summary>
-        /// Reads WebGetProjects without Status; with zero rows the field keeps the earlier
-        /// collection, and any failure returns null.
+        /// Reads WebGetProjects without Status; zero rows or any failure returns null.
         /// </summary>
         public ProjectCollection GetProjects()
         {
@@ -31,6 +30,7 @@ namespace SyveLia.Data.Layer
                                                   CommandType.StoredProcedure,
                                                   "WebGetProjects").Tables[0];
 
+                    projectCollection = null;
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         projectCollection = new ProjectCollection();
@@ -71,6 +71,7 @@ namespace SyveLia.Data.Layer
                                                   CommandType.StoredProcedure,
                                                   "AdminGetProjects").Tables[0];
 
+                    projectCollection = null;
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         projectCollection = new ProjectCollection();
@@ -114,6 +115,7 @@ namespace SyveLia.Data.Layer
                                               "AdminGetProjectDetails",
                                               parameters).Tables[0];
 
+                project = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     project = new Project();

@@ -34,6 +34,7 @@ namespace SyveLia.Data.Layer
             {
                 // Tables[0] assumes the procedure returns at least one result set.
                 this.dt = SqlHelper.ExecuteDataset (ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "WebGetSources").Tables[0];
+                this.sourceCollection = null;
                 if (this.dt != null && this.dt.Rows.Count > 0)
                 {
                     this.sourceCollection = new SourceCollection ();
@@ -65,6 +66,7 @@ namespace SyveLia.Data.Layer
             try
             {
                 this.dt = SqlHelper.ExecuteDataset (ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetSources").Tables[0];
+                this.sourceCollection = null;
                 if (this.dt != null && this.dt.Rows.Count > 0)
                 {
                     this.sourceCollection = new SourceCollection ();
@@ -101,6 +103,7 @@ namespace SyveLia.Data.Layer
                 };
 
                 this.dt = SqlHelper.ExecuteDataset (ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetSourceDetails", sqlParams).Tables[0];
+                this.source = null;
                 if (this.dt != null && this.dt.Rows.Count > 0)
                 {
                     this.source = new Source ();

@@ -68,7 +68,8 @@ namespace SyveLia.Data.Layer
                     new SqlParameter("@TagID",TagID)
                 };
                 dt = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetTagDetails", parameterArray).Tables[0];
-                // With no rows, the tag field is not reset and keeps any value from before.
+                // With no rows, the tag field stays null.
+                tag = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     tag = new Tag();

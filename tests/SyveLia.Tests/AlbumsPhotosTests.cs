@@ -32,9 +32,11 @@ namespace SyveLia.Tests
             Assert.Equal(new object[] { albumName, albumName + ".jpg", (byte)1 }, new object[] { album.AlbumName, album.Picture, album.Status });
             Assert.Null(TestData.Find<Album>(albums, a => a.AlbumID == hiddenAlbumID));
 
-            Photo photo = new Photos().WebGetPhotos(albumID).Cast<Photo>().Single();
+            Photos photos = new Photos();
+            Photo photo = photos.WebGetPhotos(albumID).Cast<Photo>().Single();
             Assert.Equal(new object[] { shownID, albumID, albumName, "shown", "about shown" },
                          new object[] { photo.PhotoID, photo.Album.AlbumID, photo.Album.AlbumName, photo.PhotoName, photo.Description });
+            Assert.Null(photos.WebGetPhotos(hiddenAlbumID));
         }
 
         [Fact]
@@ -65,22 +67,23 @@ namespace SyveLia.Tests
             int id = InsertPhoto(albumID, "photo");
             Assert.True(id > 0);
 
-            Photo listed = new Photos().AdminGetPhotos(albumID).Cast<Photo>().Single();
+            Photos photos = new Photos();
+            Photo listed = photos.AdminGetPhotos(albumID).Cast<Photo>().Single();
             Assert.Equal(new object[] { id, albumName, "photo", (byte)1 }, new object[] { listed.PhotoID, listed.Album.AlbumName, listed.PhotoName, listed.Status });
             Assert.Equal(albumName, TestData.Find<Photo>(new Photos().AdminGetPhotos(), p => p.PhotoID == id).Album.AlbumName);
-            Photo details = new Photos().AdminGetPhotoDetails(id);
+            Photo details = photos.AdminGetPhotoDetails(id);
             Assert.Equal(new object[] { albumID, "about photo", "photo.jpg" }, new object[] { details.Album.AlbumID, details.Description, details.Picture });
 
             Assert.Equal(1, new Photos().AdminUpdatePhoto(new Photo(id, new Album { AlbumID = otherAlbumID }, "moved", "moved here", "moved.jpg", default(System.DateTime), 1)));
             details = new Photos().AdminGetPhotoDetails(id);
             Assert.Equal(new object[] { otherAlbumID, "moved", "moved here", "moved.jpg" }, new object[] { details.Album.AlbumID, details.PhotoName, details.Description, details.Picture });
-            Assert.Null(new Photos().AdminGetPhotos(albumID));
+            Assert.Null(photos.AdminGetPhotos(albumID));
 
             Assert.Equal(1, new Photos().AdminUpdatePhotoStatus(id, 0));
             Assert.Equal(0, new Photos().AdminGetPhotoDetails(id).Status);
 
             Assert.Equal(1, new Photos().AdminDeletePhoto(id));
-            Assert.Null(new Photos().AdminGetPhotoDetails(id));
+            Assert.Null(photos.AdminGetPhotoDetails(id));
         }
     }
 }

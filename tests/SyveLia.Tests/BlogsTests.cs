@@ -41,7 +41,8 @@ namespace SyveLia.Tests
             int id = InsertBlog(name), otherId = InsertBlog(other);
             Assert.Equal(1, Find(new Blogs().AdminGetBlogs(), name).Status);
 
-            Blog details = new Blogs().AdminGetBlogDetails(id);
+            Blogs blogs = new Blogs();
+            Blog details = blogs.AdminGetBlogDetails(id);
             Assert.Equal(name, details.BlogName);
             Assert.Equal("http://" + name, details.Link);
 
@@ -56,6 +57,7 @@ namespace SyveLia.Tests
             BlogCollection left = new Blogs().AdminGetBlogs();
             Assert.Null(Find(left, renamed));
             Assert.NotNull(Find(left, other));
+            Assert.Null(blogs.AdminGetBlogDetails(id));
         }
     }
 }

@@ -21,9 +21,11 @@ namespace SyveLia.Tests
             int shownID = TestData.InsertCategory(shownName, parentID), hiddenID = TestData.InsertCategory(TestData.Unique("hidden"), parentID);
             Assert.Equal(1, new Categories().AdminUpdateCategoryStatus(hiddenID, 0));
 
-            CategoryCollection menu = new Categories().WebGetContentCategories(parentID);
+            Categories categories = new Categories();
+            CategoryCollection menu = categories.WebGetContentCategories(parentID);
             Assert.Equal(new[] { shownID }, menu.Cast<Category>().Select(c => c.CategoryID));
             Assert.Equal(shownName, menu[0].CategoryName);
+            Assert.Null(categories.WebGetContentCategories(shownID));
         }
 
         [Fact]
@@ -35,7 +37,8 @@ namespace SyveLia.Tests
             Category listed = Find(new Categories().AdminGetCategories(), id);
             Assert.Equal(new object[] { 0, name, "about " + name, (byte)1 },
                          new object[] { listed.ParentCategoryID, listed.CategoryName, listed.Description, listed.Status });
-            Assert.Equal("about " + name, new Categories().AdminGetCategoryDetails(id).Description);
+            Categories categories = new Categories();
+            Assert.Equal("about " + name, categories.AdminGetCategoryDetails(id).Description);
 
             Assert.Equal(1, new Categories().AdminUpdateCategory(new Category(id, parentID, name + "-changed", "changed")));
             Category details = new Categories().AdminGetCategoryDetails(id);
@@ -48,6 +51,7 @@ namespace SyveLia.Tests
 
             Assert.Equal(1, new Categories().AdminDeleteCategory(id));
             Assert.Null(Find(new Categories().AdminGetCategories(), id));
+            Assert.Null(categories.AdminGetCategoryDetails(id));
         }
     }
 }

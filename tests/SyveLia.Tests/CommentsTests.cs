@@ -30,11 +30,13 @@ namespace SyveLia.Tests
             int secondID = new Comments().AdminGetComments(contentID)[1].CommentID;
             Assert.Equal(1, new Comments().AdminUpdateCommentStatus(secondID, 0));
 
-            CommentCollection shown = new Comments().GetComments(contentID);
+            Comments comments = new Comments();
+            CommentCollection shown = comments.GetComments(contentID);
             Assert.Equal(new[] { "first", "third" }, shown.Cast<Comment>().Select(c => c.NameSurname));
             Assert.Equal("message of first", shown[0].Messages);
             Assert.Equal("first@example.com", shown[0].Email);
             Assert.Equal(2, new Comments().GetCommentCount(contentID));
+            Assert.Null(comments.GetComments(NewContent()));
         }
 
         [Fact]
@@ -43,16 +45,17 @@ namespace SyveLia.Tests
             int contentID = NewContent(), otherContentID = NewContent();
             Assert.Equal(1, new Comments().AdminInsertComment(NewComment(contentID, "visitor")));
 
-            Comment listed = new Comments().AdminGetComments(contentID)[0];
+            Comments comments = new Comments();
+            Comment listed = comments.AdminGetComments(contentID)[0];
             Assert.Equal(new Contents().AdminGetContentDetails(contentID).Title, listed.Content.Title);
             Assert.Equal(new object[] { "visitor", "127.0.0.1", (byte)1 }, new object[] { listed.NameSurname, listed.UserIP, listed.Status });
-            Comment details = new Comments().AdminGetCommentDetails(listed.CommentID);
+            Comment details = comments.AdminGetCommentDetails(listed.CommentID);
             Assert.Equal(new object[] { contentID, "message of visitor" }, new object[] { details.Content.ContentID, details.Messages });
 
             Comment moved = NewComment(otherContentID, "changed");
             moved.CommentID = listed.CommentID;
             Assert.Equal(1, new Comments().AdminUpdateComment(moved));
-            Assert.Null(new Comments().AdminGetComments(contentID));
+            Assert.Null(comments.AdminGetComments(contentID));
             Assert.Equal("changed", new Comments().AdminGetCommentDetails(listed.CommentID).NameSurname);
 
             Assert.Equal(1, new Comments().AdminUpdateCommentStatus(listed.CommentID, 0));
@@ -60,6 +63,7 @@ namespace SyveLia.Tests
 
             Assert.Equal(1, new Comments().AdminDeleteComment(listed.CommentID));
             Assert.Null(new Comments().AdminGetComments(otherContentID));
+            Assert.Null(comments.AdminGetCommentDetails(listed.CommentID));
         }
     }
 }

@@ -52,6 +52,12 @@ namespace SyveLia.Tests
             }
             int articles = 0;
             Assert.Equal("summary of " + key + "-11", new Contents().GetArticles(1, categoryID, ref articles)[0].Summary);
+
+            Contents contents = new Contents();
+            Assert.NotNull(contents.GetContentsOfCategory(1, categoryID, ref articles));
+            Assert.Null(contents.GetContentsOfCategory(1, TestData.InsertCategory(key + "-empty", 0), ref articles));
+            Assert.NotNull(contents.SearchContent(1, key, ref articles));
+            Assert.Null(contents.SearchContent(1, key + "-none", ref articles));
         }
 
         [Fact]
@@ -89,11 +95,13 @@ namespace SyveLia.Tests
             int categoryID = TestData.InsertCategory(categoryName, 0);
             int id = TestData.InsertContent(categoryID, title);
 
-            Content content = new Contents().GetContentDetail(id);
+            Contents contents = new Contents();
+            Content content = contents.GetContentDetail(id);
             Assert.Equal(title, content.Title);
             Assert.Equal("body of " + title, content.Contents);
             Assert.Equal(categoryID, content.Category.CategoryID);
             Assert.Equal(categoryName, content.Category.CategoryName);
+            Assert.Null(contents.GetContentDetail(-1));
 
             Assert.Equal(1, new Contents().InsertContentHit(id));
             Assert.Equal(1, new Contents().InsertContentHit(id));
@@ -109,12 +117,13 @@ namespace SyveLia.Tests
             int categoryID = TestData.InsertCategory(categoryName, 0), otherCategoryID = TestData.InsertCategory(categoryName + "-other", 0);
             int id = TestData.InsertContent(categoryID, title);
 
-            Content listed = new Contents().AdminGetContents(title)[0];
+            Contents contents = new Contents();
+            Content listed = contents.AdminGetContents(title)[0];
             Assert.Equal(categoryName, listed.Category.CategoryName);
             Assert.Equal(1, listed.Status);
             Assert.True(Math.Abs((DateTime.Now - listed.InsertionDate).TotalMinutes) < 5);
 
-            Content changed = new Contents().AdminGetContentDetails(id);
+            Content changed = contents.AdminGetContentDetails(id);
             Assert.Equal("summary of " + title, changed.Summary);
             changed.Title = title + "-changed";
             changed.Summary = "new summary";
@@ -130,7 +139,8 @@ namespace SyveLia.Tests
             Assert.Null(new Contents().GetContentDetail(id));
 
             Assert.Equal(1, new Contents().AdminDeleteContent(id));
-            Assert.Null(new Contents().AdminGetContents(title));
+            Assert.Null(contents.AdminGetContents(title));
+            Assert.Null(contents.AdminGetContentDetails(id));
         }
 
         [Fact]
