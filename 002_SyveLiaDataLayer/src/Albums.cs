@@ -8,8 +8,7 @@ using SyveLia.Core.Layer.Objects;
 namespace SyveLia.Data.Layer
 {
     /// <summary>
-    /// Like Categories, results live in instance fields, so reusing an instance can hand back an
-    /// earlier call's data when a query returns no rows.
+    /// Like Categories, results live in instance fields, and a query with no rows returns null.
     /// </summary>
     public class Albums: IDisposable
     {
@@ -70,6 +69,7 @@ namespace SyveLia.Data.Layer
                                                   CommandType.StoredProcedure,
                                                   "AdminGetAlbums").Tables[0];
 
+                    albumCollection = null;
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         albumCollection = new AlbumCollection();
@@ -97,7 +97,7 @@ namespace SyveLia.Data.Layer
 
         /// <summary>
         /// Only the first matching row is read and Status is not filled; a missing album returns
-        /// the field left by an earlier call.
+        /// null.
         /// </summary>
         public Album AdminGetAlbumDetails(int AlbumID)
         {
@@ -112,6 +112,7 @@ namespace SyveLia.Data.Layer
                                               "AdminGetAlbumDetails",
                                               parameters).Tables[0];
 
+                album = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     album = new Album();

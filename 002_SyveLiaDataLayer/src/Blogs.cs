@@ -8,8 +8,7 @@ using System.Data.SqlClient;
 namespace SyveLia.Data.Layer
 {
     /// <summary>
-    /// Results are cached in instance fields, so an empty result can return data from an earlier
-    /// call on the same instance.
+    /// Results are kept in instance fields, and an empty result returns null.
     /// </summary>
     public class Blogs: IDisposable
     {
@@ -67,6 +66,7 @@ namespace SyveLia.Data.Layer
                                                   CommandType.StoredProcedure,
                                                   "AdminGetBlogs").Tables[0];
 
+                    blogCollection = null;
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         blogCollection = new BlogCollection();

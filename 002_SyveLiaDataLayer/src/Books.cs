@@ -32,6 +32,7 @@ namespace SyveLia.Data.Layer
             try
             {
                 this.dt = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetBooks").Tables[0];
+                this.bookCollection = null;
                 if (this.dt != null && this.dt.Rows.Count > 0)
                 {
                     this.bookCollection = new BookCollection();

@@ -26,13 +26,13 @@ namespace SyveLia.Data.Layer
         /// <returns></returns>
         public TagCollection AdminGetTags()
         {
-            // Returns null on any failure. With no rows, it returns the collection left from an
-            // earlier call on this instance.
+            // Returns null on any failure, and with no rows.
             try
             {
                 // Tables[0] is read directly, so a result with no table throws and ends in the
                 // catch.
                 dt = SqlHelper.ExecuteDataset(ConnectionString.SyveLiaCom, CommandType.StoredProcedure, "AdminGetTags").Tables[0];
+                tagCollection = null;
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     tagCollection = new TagCollection();
