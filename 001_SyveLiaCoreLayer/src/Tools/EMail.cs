@@ -38,12 +38,15 @@ namespace SyveLia.Core.Layer.Tools
                 
                 NetworkCredential credentials = new NetworkCredential(ConfigurationManager.AppSettings["Email"], ConfigurationManager.AppSettings["Password"]);
 
-                SmtpClient smtpClient = new SmtpClient();
-                smtpClient.Host = ConfigurationManager.AppSettings["Host"];
-                smtpClient.UseDefaultCredentials = false;
-                smtpClient.Credentials = credentials;
-                smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
-                smtpClient.Send(mailMessage);
+                using (mailMessage)
+                using (SmtpClient smtpClient = new SmtpClient())
+                {
+                    smtpClient.Host = ConfigurationManager.AppSettings["Host"];
+                    smtpClient.UseDefaultCredentials = false;
+                    smtpClient.Credentials = credentials;
+                    smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
+                    smtpClient.Send(mailMessage);
+                }
                 return 1;
             }
             catch
