@@ -14,8 +14,7 @@ namespace SyveLia.Core.Layer.Tools
         /// </summary>
         public static string RemoveHtml(string text)
         {
-            string yeniDeger= Regex.Replace(text, @"<(.|\n)*?>", string.Empty);
-            return yeniDeger;
+            return Regex.Replace(text, @"<(.|\n)*?>", string.Empty);
         }
 
         /// <summary>
