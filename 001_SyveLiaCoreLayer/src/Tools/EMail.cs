@@ -32,9 +32,8 @@ namespace SyveLia.Core.Layer.Tools
                 mailMessage.Subject = Subject;
                 // The body is inserted as HTML without encoding, so markup in MessageBody is
                 // rendered as it is.
-                string mailBody = "<font face='Tahoma' size='2'><br />"
+                mailMessage.Body = "<font face='Tahoma' size='2'><br />"
                 + MessageBody + "</font>";
-                mailMessage.Body = mailBody;
                 
                 NetworkCredential credentials = new NetworkCredential(ConfigurationManager.AppSettings["Email"], ConfigurationManager.AppSettings["Password"]);
 
